@@ -25,7 +25,7 @@ namespace ZenFulcrum.Track
         void Start()
         {
          _switcherOn = true;
-        _buttonOn = false;
+        _buttonOn = true;
         }
 
         // Update is called once per frame
