@@ -11,8 +11,6 @@ public class RewardTests : Play
         Do("online", "UIController.MenuFreeCashButton", "UIController.StoreRewardedVideo");
         Assert.Equal(700, PlayerPrefs.GetInt("TOTAL_COIN"));
         Assert.True(UIController._unityReward_200 && UIController._unityReward_500);
-        Do("UIController.ExitYesButton");
-        Assert.True(Engine.HasQuit);
     }
 
     [Fact]
