@@ -18,7 +18,7 @@ public class LevelComplete : MonoBehaviour
         if (coll.gameObject.tag == "player_engine" && !_levelCompleted && !LevelFailed._levelFail)
         {
             _levelCompleted = true;
-            FindObjectOfType<ZenFulcrum.Track.PowerBreak>().MyPowerBreak();
+            FindObjectOfType<UIManagerGamePlay>()._powerBreak.MyPowerBreak();
             Invoke("LevelCompleted", 2);
         }
     }

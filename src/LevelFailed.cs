@@ -21,8 +21,8 @@ public class LevelFailed : MonoBehaviour
         {
             _levelFail = true;
             coll.gameObject.GetComponent<Rigidbody>().isKinematic = true;
-            FindObjectOfType<ZenFulcrum.Track.PowerBreak>().MyPowerBreak();
             UIManagerGamePlay gamePlay = FindObjectOfType<UIManagerGamePlay>();
+            gamePlay._powerBreak.MyPowerBreak();
             gamePlay.GetCrashObject(gameObject);
             gamePlay.LevelFailWhenCrashed();
         }
