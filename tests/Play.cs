@@ -18,12 +18,12 @@ public abstract class Play
     protected static string Scene => SceneManager.GetActiveScene().name;
 
     /// <summary>Saves the values, then opens the scene again so that it starts with them.</summary>
-    protected static string Reopen(params (string key, int value)[] saved)
+    protected static void Reopen(params (string key, int value)[] saved)
     {
         foreach (var (key, value) in saved)
             PlayerPrefs.SetInt(key, value);
         SceneManager.LoadScene(Scene);
-        return Do("wait 0");
+        Do("wait 0");
     }
 
     /// <summary>Plays level n from the level panel, as a player who has unlocked it.</summary>
