@@ -17,13 +17,16 @@ public static class Scenes
 
     static T Add<T>(string name, string tag = "Untagged") where T : Component => Obj(name, tag).AddComponent<T>();
 
-    /// <summary>Sets every inspector field still empty: a blank object named after the field, with the component its type asks for.</summary>
+    /// <summary>
+    /// Sets every inspector field still empty: a blank object named after the field, with the
+    /// component its type asks for. A blank GameObject is a panel or a pop-up: it starts hidden.
+    /// </summary>
     static void Fill(Component script)
     {
         foreach (var field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.GetValue(script) == null))
         {
             var type = field.FieldType;
-            field.SetValue(script, type == typeof(GameObject) ? Obj(field.Name)
+            field.SetValue(script, type == typeof(GameObject) ? Engine.Hidden(Obj(field.Name))
                 : typeof(Component).IsAssignableFrom(type) ? Obj(field.Name).AddComponent(type)
                 : type == typeof(Sprite) ? new Sprite { name = field.Name }
                 : Activator.CreateInstance(type));
@@ -56,6 +59,11 @@ public static class Scenes
         Add<Text>("WatchFiveVideoText").transform.parent = menu._watchFiveVideoButton.transform;
         menu._levelGridMoveSpeed = 0.1f;
         menu._GarageCameraMoveSpeed = 0.1f;
+        // Shown from the start: the scripts only ever hide these.
+        menu.UnlockAlltrainicon = Obj("UnlockAlltrainicon");
+        menu.SpecialOfferPromp = Obj("SpecialOfferPromp");
+        menu.HideRemoveadsButtonStore = Obj("HideRemoveadsButtonStore");
+        menu.HideEverythingStore = Obj("HideEverythingStore");
         Fill(menu);
     }
 
@@ -117,6 +125,9 @@ public static class Scenes
         gamePlay._powerBreak = Add<PowerBreak>("PowerBreak");
         gamePlay._pauseSoundButton = Obj("PauseSoundButton");
         gamePlay._pauseSoundButton.AddComponent<RectTransform>();
+        // Shown from the start: the scripts only ever hide these.
+        gamePlay._nextButton = Obj("_nextButton");
+        gamePlay._giftbox = Obj("_giftbox");
         gamePlay._countDownImage = Enumerable.Range(1, 9).Select(i => new Sprite { name = "CountDown" + i }).ToList();
         Fill(gamePlay);
     }

@@ -43,6 +43,13 @@ namespace UnityEngine
             Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         }
 
+        /// <summary>Leaves an object hidden, as a scene file saves it: no change a player sees, so none is reported.</summary>
+        public static GameObject Hidden(GameObject o)
+        {
+            o.activeSelf = false;
+            return o;
+        }
+
         /// <summary>Holds the key down for the next frame.</summary>
         public static void HoldKey(KeyCode key) => keys.Add(key);
 

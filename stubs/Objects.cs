@@ -39,7 +39,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         public string tag = "Untagged";
-        public bool activeSelf { get; private set; } = true;
+        public bool activeSelf { get; internal set; } = true;
         public Transform transform { get; private set; }
 
         /// <summary>A new object belongs to the scene being built or played.</summary>
