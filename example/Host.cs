@@ -6,6 +6,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using ZenFulcrum.Track;
 
 /// <summary>
 /// Does the engine's part for the game's scripts: loads the scenes that Scenes builds, runs the
@@ -16,6 +17,7 @@ public static class Host
     const float FrameTime = 1f / 60;
     static readonly Dictionary<string, string> changes = new Dictionary<string, string>();
     static readonly List<string> order = new List<string>();
+    static string train;
 
     /// <summary>A fresh game on the Main Menu; returns what its first frame shows.</summary>
     public static string Start()
@@ -23,6 +25,7 @@ public static class Host
         Engine.Reset();
         changes.Clear();
         order.Clear();
+        train = null;
         Engine.Changed += (subject, value) =>
         {
             if (!changes.ContainsKey(subject))
@@ -37,7 +40,8 @@ public static class Host
     }
 
     /// <summary>
-    /// Plays one line and returns what changed on screen, a line a subject, its last value:
+    /// Plays one line and returns what changed on screen, a line a subject, its last value, then the
+    /// player train if it changed:
     /// <c>Type.Method</c> presses a button (that public method of the active scene's script);
     /// <c>wait S</c> runs S seconds; <c>enter A B</c> / <c>exit A B</c>: object B's collider enters
     /// or leaves trigger A; <c>slider A V</c> drags slider A to V; <c>key K</c> holds key K a
@@ -55,7 +59,21 @@ public static class Host
         var shown = string.Concat(order.Select(s => "  " + s + ": " + changes[s]?.Replace("\n", "\\n") + "\n"));
         changes.Clear();
         order.Clear();
+        var now = Train();
+        if (now != null && now != train)
+            shown += "  train: " + now + "\n";
+        train = now;
         return shown;
+    }
+
+    /// <summary>The player train as the player sees it, read from the engine's current track; null with no train in the scene.</summary>
+    static string Train()
+    {
+        var drive = GameObject.FindWithTag("player_engine")?.GetComponent<TrackCart>()?.CurrentTrack?.acceleration;
+        if (drive == null)
+            return null;
+        return drive.targetSpeed == 0 ? "stopped"
+            : drive.direction.ToString().ToLowerInvariant() + " at " + drive.targetSpeed.ToString(CultureInfo.InvariantCulture) + " m/s";
     }
 
     static Action Read(string[] w, out int frames)
