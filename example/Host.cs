@@ -45,7 +45,8 @@ public static class Host
     /// <c>Type.Method</c> presses a button (that public method of the active scene's script);
     /// <c>wait S</c> runs S seconds; <c>enter A B</c> / <c>exit A B</c>: object B's collider enters
     /// or leaves trigger A; <c>slider A V</c> drags slider A to V; <c>key K</c> holds key K a
-    /// frame; <c>offline</c> / <c>online</c> set the network; <c>gizmos</c> draws the editor's gizmos.
+    /// frame; <c>offline</c> / <c>online</c> set the network; <c>signin</c> signs the player in to the
+    /// game service; <c>gizmos</c> draws the editor's gizmos.
     /// Every line but wait takes one frame.
     /// </summary>
     public static string Do(string line)
@@ -103,6 +104,8 @@ public static class Host
                 return () => Application.internetReachability = NetworkReachability.NotReachable;
             case "online" when w.Length == 1:
                 return () => Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+            case "signin" when w.Length == 1:
+                return () => Social.localUser.authenticated = true;
             case "gizmos" when w.Length == 1:
                 return Engine.DrawGizmos;
         }

@@ -1,7 +1,8 @@
 // Stand-ins for the engine's scene loading (UnityEngine.SceneManagement), UI (UnityEngine.UI), sign-in
 // (Social, UnityEngine.SocialPlatforms), ads (UnityEngine.Advertisements) and store
-// (UnityEngine.Purchasing). Nobody is signed in unless a test signs in; an ad's result comes on the
-// next frame: finished, or failed while the device is offline.
+// (UnityEngine.Purchasing). Nobody is signed in until the player (the example's signin line) or a
+// test signs in; an ad's result comes on the next frame: finished, or failed while the device is
+// offline.
 using System;
 
 namespace UnityEngine.SceneManagement
