@@ -13,6 +13,7 @@ public class QuadsTests
         Assert.Equal(10833 * 4, meshes[0].vertices.Length);
         Assert.Equal(969 * 6, meshes[7].triangles.Length);
         Assert.Equal(0.5f, Quads.GetMeshes(4, 2)[0].uv2[6 * 4].x);
+        Assert.True(meshes[7] == null);
         Assert.Equal(new[] { 24, 25, 26, 25, 26, 27 }, Quads.GetMeshes(4, 2)[0].triangles[36..42]);
 
         var cached = Quads.GetMeshes(4, 2);

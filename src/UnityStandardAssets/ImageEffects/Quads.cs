@@ -59,6 +59,8 @@ internal class Quads
 		const int quadsPerBatch = 10833;
 		int totalQuads = totalWidth * totalHeight;
 
+		// The old meshes are DontSave, so they are freed here before the cache is rebuilt.
+		Cleanup();
 		currentQuads = totalQuads;
 		// For example, 320x240 gives 76800 quads and 8 meshes, and the last mesh holds 969 quads.
 		int numMeshes = Mathf.CeilToInt (1.0f * totalQuads / (1.0f * quadsPerBatch));
