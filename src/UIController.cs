@@ -554,11 +554,11 @@ public class UIController : MonoBehaviour
         ButtonSoundManager._buttonSoundMannager.ButtonPlaySound();
 
         // This opens the level grid on the page of the highest completed level: COMPLETED_LEVEL 3
-        // gives (3 - 1) * -1300 = -2600. Above 10 the last offset is kept. At 0 the result is
-        // +1300, past the first page.
+        // gives (3 - 1) * -1300 = -2600. Above 10 the last offset is kept. At 0, a fresh player,
+        // it opens the first page, as at 1.
         if (PlayerPrefs.GetInt("COMPLETED_LEVEL") <= 10)
         {
-            _moveValueLevelGrid = (PlayerPrefs.GetInt("COMPLETED_LEVEL") - 1) * -1300;
+            _moveValueLevelGrid = (Mathf.Max(PlayerPrefs.GetInt("COMPLETED_LEVEL"), 1) - 1) * -1300;
         }
         // SelectedTrainShow runs here because the first branch of Start skips garage setup when it
         // comes back from a level.

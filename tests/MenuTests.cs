@@ -76,7 +76,10 @@ public class MenuTests : Play
     [Fact]
     public void LevelOnePlaysOnAFreshGrid()
     {
-        Do("UIController.MenuPlayButton", "UIController.LevelPlayButton");
+        Do("UIController.MenuPlayButton");
+        Assert.Equal(0, Menu._moveValueLevelGrid);
+        Assert.False(Menu._levelLeftMoveButton.activeSelf);
+        Do("UIController.LevelPlayButton");
         Assert.Equal("_Level1", Scene);
     }
 
