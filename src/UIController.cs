@@ -1350,7 +1350,7 @@ public class UIController : MonoBehaviour
     {
         // The offset is set one step (30) past the saved train and GarageLeftMoveButton steps back
         // onto it, so that the details, camera target and shop selection all come from one path.
-        // SELECTED_TRAIN 2 sets 60, then 30, the second train. Values 0, 5 and anything not listed
+        // SELECTED_TRAIN 2 sets 60, then 30, the second train. Value 0 and anything not listed
         // leave the current offset, and GarageLeftMoveButton also plays the button sound.
         switch (PlayerPrefs.GetInt("SELECTED_TRAIN"))
         {
@@ -1368,6 +1368,14 @@ public class UIController : MonoBehaviour
                 break;
             case 4:
                 _moveValueGarageCamera = 120;
+                GarageLeftMoveButton();
+                break;
+            case 5:
+                _moveValueGarageCamera = 150;
+                GarageLeftMoveButton();
+                break;
+            case 6:
+                _moveValueGarageCamera = 180;
                 GarageLeftMoveButton();
                 break;
         }
