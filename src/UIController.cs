@@ -177,6 +177,10 @@ public class UIController : MonoBehaviour
                 _lockImage[i - 2].SetActive(false);
 
             }
+            // As in the other branch, Update eases the grid and camera from where they stand.
+            _LevelGridvec = _levelGrid.transform.localPosition;
+            _Cameravec = Camera.main.transform.localPosition;
+            _TargetPosGarage = Camera.main.transform.localPosition;
             MenuPlayButton();
             // Setting the flag to 2 means this jump straight to the level panel happens only once
             // per return from a level; any value other than 1 takes the normal menu setup next
