@@ -768,8 +768,8 @@ public class UIController : MonoBehaviour
     }
     public void LevelPlayButton()
     {
-        // The grid shows level N's page at (N - 1) * -1300; at or before the first page it is level 1.
-        int level = Mathf.Max(1, Mathf.RoundToInt(_moveValueLevelGrid / -1300) + 1);
+        // The grid shows level N's page at (N - 1) * -1300.
+        int level = Mathf.RoundToInt(_moveValueLevelGrid / -1300) + 1;
         if (level == 1 || level <= PlayerPrefs.GetInt("COMPLETED_LEVEL"))
         {
             PlayerPrefs.SetInt("SELECTED_LEVEL", level);
