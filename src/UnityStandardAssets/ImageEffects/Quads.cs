@@ -102,8 +102,8 @@ internal class Quads
             float x = ((currentQuad % totalWidth));
             float y = Mathf.Floor(currentQuad / totalWidth);
 
-            x /= (float)totalWidth;
-            y /= (float)totalHeight;
+            x /= totalWidth;
+            y /= totalHeight;
 
             // The cell is mapped from 0..1 to -1..1. All four vertices share this position and
             // differ only in uv.
