@@ -118,25 +118,20 @@ public class UIManagerGamePlay : MonoBehaviour
         // toggle keeps its scene layout.
         if (PlayerPrefs.GetString("SOUND").Contains("ON"))
         {
-            Vector3 temp = _pauseSoundButton.GetComponent<RectTransform>().localPosition;
-            // The knob sits at -30 for on and +30 for off. The position read on the line above is
-            // discarded.
-            temp = new Vector3(-30, -92, 0);
+            // The knob sits at -30 for on and +30 for off.
             sound_on.SetActive(true);
             sound_off.SetActive(false);
             SliderGreen.SetActive(true);
             SliderDul.SetActive(false);
-            _pauseSoundButton.GetComponent<RectTransform>().localPosition = temp;
+            _pauseSoundButton.GetComponent<RectTransform>().localPosition = new Vector3(-30, -92, 0);
         }
         else if (PlayerPrefs.GetString("SOUND").Contains("OFF"))
         {
-            Vector3 temp = _pauseSoundButton.GetComponent<RectTransform>().localPosition;
-            temp = new Vector3(30, -92, 0);
             sound_on.SetActive(false);
             sound_off.SetActive(true);
             SliderGreen.SetActive(false);
             SliderDul.SetActive(true);
-            _pauseSoundButton.GetComponent<RectTransform>().localPosition = temp;
+            _pauseSoundButton.GetComponent<RectTransform>().localPosition = new Vector3(30, -92, 0);
         }
 
         _levelCmpltDistanceValue.text = string.Empty;
@@ -295,7 +290,7 @@ public class UIManagerGamePlay : MonoBehaviour
         // Time must be restored before loading, or the reloaded scene would start frozen, since
         // timeScale is global.
         Time.timeScale = 1;
-        StartCoroutine(LoadAsynchronously(SceneManager.GetActiveScene().name.ToString()));
+        StartCoroutine(LoadAsynchronously(SceneManager.GetActiveScene().name));
     }
     public void PauseHomeButton()
     {
@@ -313,25 +308,21 @@ public class UIManagerGamePlay : MonoBehaviour
         {
             PlayerPrefs.SetString("SOUND", "OFF");
 
-            Vector3 temp = _pauseSoundButton.GetComponent<RectTransform>().localPosition;
-            temp = new Vector3(30, -92, 0);
             sound_on.SetActive(false);
             sound_off.SetActive(true);
             SliderGreen.SetActive(false);
             SliderDul.SetActive(true);
-            _pauseSoundButton.GetComponent<RectTransform>().localPosition = temp;
+            _pauseSoundButton.GetComponent<RectTransform>().localPosition = new Vector3(30, -92, 0);
         }
         else if (PlayerPrefs.GetString("SOUND").Contains("OFF"))
         {
             PlayerPrefs.SetString("SOUND", "ON");
 
-            Vector3 temp = _pauseSoundButton.GetComponent<RectTransform>().localPosition;
-            temp = new Vector3(-30, -92, 0);
             sound_on.SetActive(true);
             sound_off.SetActive(false);
             SliderGreen.SetActive(true);
             SliderDul.SetActive(false);
-            _pauseSoundButton.GetComponent<RectTransform>().localPosition = temp;
+            _pauseSoundButton.GetComponent<RectTransform>().localPosition = new Vector3(-30, -92, 0);
         }
     }
     /// <summary>
@@ -528,7 +519,7 @@ public class UIManagerGamePlay : MonoBehaviour
     {
         chart_Ads.chart_AdsInstance.ShowAds();
         ButtonSoundManager._buttonSoundMannager.ButtonPlaySound();
-        StartCoroutine(LoadAsynchronously(SceneManager.GetActiveScene().name.ToString()));
+        StartCoroutine(LoadAsynchronously(SceneManager.GetActiveScene().name));
     }
     public void FailHome()
     {
