@@ -74,7 +74,7 @@ public class UIManagerGamePlay : MonoBehaviour
 
     AsyncOperation ao;
 
-    GameObject _temp;
+    GameObject _crashObject;
 
     public float _userTime;
 
@@ -498,12 +498,12 @@ public class UIManagerGamePlay : MonoBehaviour
         Invoke("InvokeStopRespwanreverse", 3);
         InvokeRepeating("TimerStart", 0, 1);
 
-        // _temp is the crash object passed in through GetCrashObject. It is only set if a crash
-        // reported itself.
-        if (_temp != null)
+        // _crashObject is passed in through GetCrashObject. It is only set if a crash reported
+        // itself.
+        if (_crashObject != null)
         {
-            _temp.GetComponent<LevelFailed>().RespawnBackAIandPlayerTrain();
-            _temp.GetComponent<LevelFailed>().OwnTrainGoBakFast();
+            _crashObject.GetComponent<LevelFailed>().RespawnBackAIandPlayerTrain();
+            _crashObject.GetComponent<LevelFailed>().OwnTrainGoBakFast();
         }
 
         // Both flags are cleared so the level can fail or complete again after the respawn.
@@ -705,6 +705,6 @@ public class UIManagerGamePlay : MonoBehaviour
     }
     public void GetCrashObject(GameObject obj)
     {
-        _temp = obj;
+        _crashObject = obj;
     }
 }
